@@ -82,7 +82,7 @@ public class PersistentManager : MonoBehaviour
         CardManager.selectedCards.Clear();
         CardManager.selectedCards = currentSelectedCards;
 
-        currentData.language = SDKGData.language;
+        LanguageManager.Instance.SetLanguage(SDKGData.language);
     }
 
     public void SaveData()
