@@ -24,10 +24,12 @@ public class PanelEdit : MonoBehaviour {
     {
         if (CardManager.selectedCards.Count == CardManager.playerCards.Count)
         {
+            MainManager.SetTextColor(buttonAll, Color.green);
         }
 
         if (CardManager.selectedCards.Count <= 0)
         {
+            MainManager.SetTextColor(buttonNone, Color.red);
         }
 
 

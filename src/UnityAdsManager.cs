@@ -1,5 +1,6 @@
 using Soomla.Store;
 using UnityEngine;
+using UnityEngine.Advertisements;
 
 public class UnityAdsManager : MonoBehaviour
 {
@@ -34,7 +35,7 @@ public class UnityAdsManager : MonoBehaviour
     public void AddRulesAdsCounter()
     {
         // Calls made while another panel is open do not count.
-        if (!CanvasManager.Instance.currentPanel.name.Equals("Panel Rules"))
+        if (!CanvasManager.Instance.currentPanel.name.Equals("PanelRules"))
         {
             return;
         }
@@ -50,5 +51,9 @@ public class UnityAdsManager : MonoBehaviour
 
     public void ShowAd()
     {
+        if (adsEnable)
+        {
+            Advertisement.Show();
+        }
     }
 }

@@ -132,7 +132,7 @@ public class JobTests : SceneTest
         Run("click Button Start", "click Button My Game");
         Assert.Equal("PanelMyGameEmpty", CurrentPanel);
 
-        Run("click Button Add");
+        Assert.Contains("Button Edit None \"Nenhuma\" color=red", Run("click Button Add"));
         Assert.Equal("PanelEdit", CanvasManager.Instance.currentFrontPanel.name);
         Assert.Contains("PanelCardStore", Run("click ANO NOVO"));
         Run("key escape", "click 1 DOSE", "click PI");
@@ -144,6 +144,31 @@ public class JobTests : SceneTest
         Assert.Equal("PanelMyGame", CurrentPanel);
         Assert.Equal(new[] { 1 }, SavedData.selectedCardsIDs);
         Assert.Equal(1, Slots);
+
+        Run("click Button Edit", "click Button Edit All", "click Button Done");
+        Assert.Contains("Button Edit All \"Todas\" color=green", Run("click Button Edit"));
+    }
+
+    [Fact]
+    public void Ads_ShowAtGameStartEveryTwentiethDrawAndFifthRulesViewUntilRemoved()
+    {
+        int Ads() => System.Text.RegularExpressions.Regex.Matches(Output, "Ad shown").Count;
+        Start();
+        Run("click Button Start", "click Button Start");
+        Assert.Equal(1, Ads());
+        for (int i = 0; i < 19; i++) Run("click Deck");
+        Assert.Equal(1, Ads());
+        Run("click Deck");
+        Assert.Equal(2, Ads());
+
+        Run("click Button Menu", "click Menu Home");
+        for (int i = 0; i < 4; i++) Run("click Button Rules", "click Button Back");
+        Assert.Equal(2, Ads());
+        Run("click Button Rules");
+        Assert.Equal(3, Ads());
+
+        Run("click Button Menu", "click Menu Store", "click Button Menu", "click Menu Start", "click Button Start");
+        Assert.Equal(3, Ads());
     }
 
     [Fact]
