@@ -133,7 +133,10 @@ public static class Player
                     case TMP_Text t: screen.Append(Quote(t.text)).Append(Colour(t.color)); break;
                     case Text t: screen.Append(Quote(t.text)).Append(Colour(t.color)); break;
                     case TextMesh t: screen.Append(Quote(t.text)).Append(Colour(t.color)); break;
-                    case Image i: screen.Append(i.sprite != null ? " sprite=" + i.sprite.name : "").Append(i.color.a != 1 ? " alpha=" + i.color.a : ""); break;
+                    case Image i:
+                        screen.Append(i.sprite != null ? " sprite=" + i.sprite.name : "").Append(i.color.a != 1 ? " alpha=" + i.color.a : "");
+                        screen.Append(i.color.r != 1 || i.color.g != 1 || i.color.b != 1 ? Colour(i.color) : "");
+                        break;
                     case CanvasGroup g when g.alpha != 1: screen.Append(" alpha=" + g.alpha); break;
                     case Toggle t: screen.Append(t.isOn ? " [on]" : " [off]"); break;
                     case InputField f: screen.Append(" input=").Append(Quote(f.text).TrimStart()); break;

@@ -172,6 +172,31 @@ public class JobTests : SceneTest
     }
 
     [Fact]
+    public void Store_OffersGoThroughUnpaidBillingAndAShareUnlocksItsCombo()
+    {
+        Save(new SDKGData { language = "EN", playerCardsIDs = Enumerable.Range(0, 13).ToList() });
+        Start();
+        string store = Run("click Button Store");
+        Assert.Contains("Text Button Remove Ads \"REMOVE ADVERTISEMENT FOR FREE!\"\n        Check\n", store.Replace("\r", ""));
+
+        string offer = Run("click Combo 1/CardSlotStore 1");
+        Assert.Contains("Card Title \"NEW YEAR\"", offer);
+        Assert.Contains("Text \"Purchase\"", offer);
+        Run("click Button Card Store", "click Button Remove Ads");
+        Assert.Contains("Billing: card_13 not paid", Output);
+        Assert.Contains("Billing: no_ads not paid", Output);
+        Assert.DoesNotContain(CardManager.cards[13], CardManager.playerCards.Cast<Card>());
+
+        string combo = Run("click Combo 7/ComboSlotStore");
+        Assert.Contains("Combo Title \"Take 4, share 1.\"", combo);
+        Assert.Contains("Combo Description \"Card FACEBOOK\\nCard INSTAGRAM\\nCard TWITTER\\nCard GOOGLE +\"", combo);
+        Run("click Button Share Combo");
+        Assert.Null(CanvasManager.Instance.currentFrontPanel);
+        Assert.Equal(Enumerable.Range(0, 13).Concat(Enumerable.Range(37, 4)), SavedData.playerCardsIDs);
+        Assert.True(GameObject.Find("Combo 7").transform.Find("ComboSlotStore").GetComponent<ComboSlotStore>().selected);
+    }
+
+    [Fact]
     public void Suggestion_FormShowsItsErrorsAndAValidFormOpensMailAndClears()
     {
         Start();
