@@ -1,4 +1,3 @@
-using Facebook;
 using Facebook.Unity;
 using UnityEngine;
 using System;

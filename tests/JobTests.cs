@@ -225,4 +225,38 @@ public class JobTests : SceneTest
         Assert.Contains("OpenURL https://www.example.com/", Output);
         Assert.Contains("ShareLink success!", Output);
     }
+
+    [Fact]
+    public void Push_SignsInSubscribesLogsTheTokenAndMessagesOnTheSubscribedTopicOnly()
+    {
+        Start();
+        for (int i = 0; i < 100 && !Output.Contains("Received Registration Token: "); i++) System.Threading.Thread.Sleep(50);
+        Assert.Matches("User signed in successfully:  \\(\\w+\\)", Output);
+
+        Run("push Topic Hello|First");
+        Assert.Contains("title: Hello", Output);
+        Assert.Contains("body: First", Output);
+        Assert.Contains("from: /topics/Topic", Output);
+
+        Run("push Other Hi|Second");
+        Assert.DoesNotContain("Second", Output);
+    }
+
+    [Fact]
+    public void Benchmark03_SpawnsYellowLabelsWithTextMeshProOrTextMesh()
+    {
+        Player.LoadBenchmark03(0, 5);
+        TMPro.TextMeshPro[] labels = Engine.LiveObjects().Select(o => o.GetComponent<TMPro.TextMeshPro>()).Where(t => t != null).ToArray();
+        Assert.Equal(5, labels.Length);
+        Assert.All(labels, label => Assert.Equal(96, label.fontSize));
+        Assert.Equal(5, System.Text.RegularExpressions.Regex.Matches(Player.Show(), "\"@\" color=yellow").Count);
+
+        Player.LoadBenchmark03(1, 3);
+        Font font = GameObject.Find("Benchmark03").GetComponent<TMPro.Examples.Benchmark03>().TheFont;
+        TextMesh[] meshes = Engine.LiveObjects().Select(o => o.GetComponent<TextMesh>()).Where(t => t != null).ToArray();
+        Assert.Equal(3, meshes.Length);
+        Assert.All(meshes, mesh => Assert.Equal(96, mesh.fontSize));
+        Assert.All(meshes, mesh => Assert.Same(font.material, mesh.GetComponent<Renderer>().sharedMaterial));
+        Assert.Equal(3, System.Text.RegularExpressions.Regex.Matches(Player.Show(), "\"@\" color=yellow").Count);
+    }
 }
