@@ -124,9 +124,9 @@ public static class Player
         StringBuilder screen = new StringBuilder();
         void Print(GameObject o, int depth)
         {
-            if (o.destroyed || !o.activeSelf) return;
+            if (!o.activeSelf) return;
             screen.Append(new string(' ', depth * 2)).Append(o.name);
-            foreach (Component c in o.components)
+            foreach (Component c in o.GetComponents<Component>())
             {
                 switch (c)
                 {
@@ -144,7 +144,7 @@ public static class Player
                 }
             }
             screen.AppendLine();
-            foreach (Transform child in o.transform.children) Print(child.gameObject, depth + 1);
+            for (int i = 0; i < o.transform.childCount; i++) Print(o.transform.GetChild(i).gameObject, depth + 1);
         }
         foreach (GameObject root in Engine.Roots.ToList()) Print(root, 0);
         return screen.ToString();

@@ -194,7 +194,7 @@ public static class Scene
             panel.title = Label(root, "Title");
             panel.textRecipes = Label(root, "Text Recipes").gameObject;
             panel.videoScrollContent = Child(Child(root, "Videos Scroll"), "Content", 700, 1000);
-            panel.recipeSlotPrefab = Engine.Prefab(() =>
+            panel.recipeSlotPrefab = Engine.Build(() =>
             {
                 GameObject slot = new GameObject("Recipe Slot");
                 Size(slot, 700, 200);
@@ -318,7 +318,7 @@ public static class Scene
     {
         CardList list = Child(parent, name, 400, 600).AddComponent<CardList>();
         list.ListType = listType;
-        list.prefab = Engine.Prefab(() =>
+        list.prefab = Engine.Build(() =>
         {
             GameObject slot = new GameObject("Card Slot");
             Size(slot, 100, 150);

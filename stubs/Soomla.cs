@@ -20,9 +20,7 @@ namespace Soomla.Store
 
     public class PurchaseWithMarket : PurchaseType
     {
-        public readonly string productId;
-        public readonly double price;
-        public PurchaseWithMarket(string productId, double price) { this.productId = productId; this.price = price; }
+        public PurchaseWithMarket(string productId, double price) { }
     }
 
     public class VirtualItem
@@ -30,10 +28,7 @@ namespace Soomla.Store
         public string ItemId { get; protected set; }
     }
 
-    public class PurchasableVirtualItem : VirtualItem
-    {
-        public PurchaseType PurchaseType { get; protected set; }
-    }
+    public class PurchasableVirtualItem : VirtualItem { }
 
     public class VirtualGood : PurchasableVirtualItem { }
 
@@ -42,7 +37,6 @@ namespace Soomla.Store
         public LifetimeVG(string name, string description, string itemId, PurchaseType purchaseType)
         {
             ItemId = itemId;
-            PurchaseType = purchaseType;
         }
     }
 

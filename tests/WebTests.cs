@@ -34,7 +34,7 @@ public class WebTests : SceneTest
             string recipes = Run("click Button Recipes");
 
             Assert.Contains("Mojito\n            Image sprite=http://img.youtube.com/vi/v2/maxresdefault.jpg", recipes.Replace("\r", ""));
-            Assert.Equal(3, GameObject.Find("Videos Scroll").transform.Find("Content").children.Count);
+            Assert.Equal(3, GameObject.Find("Videos Scroll").transform.Find("Content").childCount);
             Assert.Null(GameObject.Find("Text Recipes"));
             Run("click Sangria");
             Assert.Contains("OpenURL https://www.youtube.com/watch?v=v3", Output);

@@ -54,6 +54,7 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         public T GetComponentInChildren<T>() =>
             GetComponent<T>() ?? transform.children.Select(c => c.gameObject.GetComponentInChildren<T>()).FirstOrDefault(c => c != null);
@@ -89,10 +90,7 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
     }
 
-    public class Behaviour : Component
-    {
-        public bool enabled { get; set; } = true;
-    }
+    public class Behaviour : Component { }
 
     public class MonoBehaviour : Behaviour
     {
@@ -122,6 +120,8 @@ namespace UnityEngine
         }
 
         public Transform Find(string name) => children.FirstOrDefault(c => c.gameObject.name == name);
+        public int childCount => children.Count;
+        public Transform GetChild(int index) => children[index];
     }
 
     public class RectTransform : Transform
@@ -195,7 +195,7 @@ namespace UnityEngine
 
         public static IReadOnlyList<GameObject> Roots => roots;
 
-        /// <summary>Runs a builder with every object it creates inert, and marks the result as its copy.</summary>
+        /// <summary>A prefab: runs the builder with every object it creates inert; Instantiate runs it again for each copy.</summary>
         public static GameObject Build(Func<GameObject> builder)
         {
             building++;
@@ -210,9 +210,6 @@ namespace UnityEngine
                 building--;
             }
         }
-
-        /// <summary>A prefab: an inert object whose copies come from the builder.</summary>
-        public static GameObject Prefab(Func<GameObject> builder) => Build(builder);
 
         /// <summary>
         /// Loads a scene as a fresh start, as Unity's domain reload would: the scripts' statics and
@@ -291,11 +288,11 @@ namespace UnityEngine
             }
         }
 
-        public static bool Idle => !startQueue.Any(c => c.gameObject.activeInHierarchy) && coroutines.Count == 0 && destroyQueue.Count == 0;
+        static bool Idle => !startQueue.Any(c => c.gameObject.activeInHierarchy) && coroutines.Count == 0 && destroyQueue.Count == 0;
 
         public static void KeyDown(KeyCode key) => keysDown.Add(key);
 
-        public static void Frame()
+        static void Frame()
         {
             while (startQueue.Count > 0)
             {
@@ -310,7 +307,7 @@ namespace UnityEngine
             }
             foreach (Component c in Sorted(LiveObjects().SelectMany(o => o.components.ToList())))
             {
-                if (c.started && (c as Behaviour)?.enabled != false) Call(c, "Update");
+                if (c.started) Call(c, "Update");
             }
             keysDown.Clear();
             foreach (Coroutine coroutine in coroutines.ToList().Where(c => !c.Waiting)) coroutine.Step();

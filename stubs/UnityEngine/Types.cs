@@ -48,8 +48,7 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
-        public Texture2D texture;
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, name = texture.name };
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { name = texture.name };
     }
 
     public class Material : Object { }
@@ -112,7 +111,7 @@ namespace UnityEngine
     {
         /// <summary>A registered prefab by path; any other asset is a blank placeholder named after its path.</summary>
         public static Object Load(string path) =>
-            Engine.Prefabs.TryGetValue(path, out var builder) ? Engine.Prefab(builder) : null;
+            Engine.Prefabs.TryGetValue(path, out var builder) ? Engine.Build(builder) : null;
 
         public static T Load<T>(string path) where T : Object, new() => Load(path) as T ?? new T { name = path };
     }
