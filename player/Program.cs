@@ -94,7 +94,7 @@ public static class Player
     }
 
     /// <summary>The active object with that name, or with that path of names joined by "/"; the front-most where several match.</summary>
-    public static GameObject Find(string path)
+    static GameObject Find(string path)
     {
         string[] names = path.Split('/');
         GameObject found = Engine.LiveObjects().LastOrDefault(o => o.name == path)
@@ -111,7 +111,7 @@ public static class Player
         return found;
     }
 
-    public static void Click(string path)
+    static void Click(string path)
     {
         GameObject target = Find(path);
         if (target?.GetComponent<Button>() is Button button) button.onClick.Invoke();

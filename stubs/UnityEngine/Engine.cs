@@ -90,9 +90,7 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
     }
 
-    public class Behaviour : Component { }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -252,7 +250,7 @@ namespace UnityEngine
 
         /// <summary>Every live object, active in the hierarchy, in drawing order.</summary>
         public static IEnumerable<GameObject> LiveObjects() =>
-            roots.ToList().SelectMany(Tree).Where(o => o.live && !o.destroyed && o.activeInHierarchy);
+            roots.ToList().SelectMany(Tree).Where(o => o.activeInHierarchy);
 
         static int Order(Component c)
         {

@@ -79,13 +79,13 @@ namespace UnityEngine
         public Color color = Color.white;
     }
 
-    public class Animator : Behaviour
+    public class Animator : Component
     {
         public string lastTrigger;
         public void SetTrigger(string name) => lastTrigger = name;
     }
 
-    public class AudioSource : Behaviour
+    public class AudioSource : Component
     {
         public AudioClip clip;
         public void Play() => Console.WriteLine("Play " + clip?.name);

@@ -28,7 +28,7 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.UI
 {
-    public class Graphic : Behaviour
+    public class Graphic : Component
     {
         public Color color = Color.white;
     }
@@ -43,12 +43,12 @@ namespace UnityEngine.UI
         public string text = "";
     }
 
-    public class Button : Behaviour
+    public class Button : Component
     {
         public UnityEvent onClick = new UnityEvent();
     }
 
-    public class Toggle : Behaviour
+    public class Toggle : Component
     {
         public UnityEvent<bool> onValueChanged = new UnityEvent<bool>();
         bool on;
@@ -65,7 +65,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class InputField : Behaviour
+    public class InputField : Component
     {
         public string text = "";
         public Graphic placeholder;

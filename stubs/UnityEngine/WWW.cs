@@ -52,8 +52,7 @@ namespace UnityEngine
             return url;
         }
 
-        public bool isDone => request.IsCompleted;
-        public override bool keepWaiting => !isDone;
+        public override bool keepWaiting => !request.IsCompleted;
 
         public string error
         {
@@ -64,7 +63,7 @@ namespace UnityEngine
             }
         }
 
-        public byte[] bytes => body ??= request.IsFaulted ? new byte[0] : request.Result.Content.ReadAsByteArrayAsync().Result;
+        byte[] bytes => body ??= request.IsFaulted ? new byte[0] : request.Result.Content.ReadAsByteArrayAsync().Result;
         public string text => System.Text.Encoding.UTF8.GetString(bytes);
 
         /// <summary>The image's size comes from its JPEG frame header.</summary>
