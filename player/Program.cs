@@ -111,11 +111,20 @@ public static class Player
         return found;
     }
 
+    /// <summary>A tap: a button's listeners run; a toggle flips, save one that its group keeps on.</summary>
     static void Click(string path)
     {
         GameObject target = Find(path);
-        if (target?.GetComponent<Button>() is Button button) button.onClick.Invoke();
-        else if (target?.GetComponent<Toggle>() is Toggle toggle) toggle.isOn = true;
+        try
+        {
+            if (target?.GetComponent<Button>() is Button button) button.onClick.Invoke();
+            else if (target?.GetComponent<Toggle>() is Toggle toggle && !(toggle.isOn && toggle.GetComponent<Scene.GroupKeepsOn>() != null)) toggle.isOn = !toggle.isOn;
+        }
+        catch (Exception e)
+        {
+            // As in Unity's event system, an exception in a listener is logged and the game goes on.
+            Console.WriteLine(e);
+        }
     }
 
     /// <summary>The screen: every live active object as an indented tree, with what it shows.</summary>

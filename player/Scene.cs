@@ -296,11 +296,15 @@ public static class Scene
         return card;
     }
 
+    /// <summary>Marks a toggle whose ToggleGroup doesn't allow switching off: a tap leaves it on.</summary>
+    public class GroupKeepsOn : Component { }
+
     /// <summary>The three language toggles, one on at a time as a ToggleGroup keeps them; turning one on sets its language.</summary>
     static void LanguageToggles(GameObject parent, Action<string> setLanguage)
     {
         string[] keys = { "BR", "EN", "ES" };
         Toggle[] toggles = keys.Select(key => Add<Toggle>(parent, "Button " + key)).ToArray();
+        foreach (Toggle toggle in toggles) toggle.gameObject.AddComponent<GroupKeepsOn>();
         for (int i = 0; i < keys.Length; i++)
         {
             string key = keys[i];

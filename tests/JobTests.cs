@@ -206,7 +206,12 @@ public class JobTests : SceneTest
         Assert.Contains("Text Error Idea \"Descrição deve conter mais de 6 caracteres.\"", errors);
         Assert.Contains("Text Error Terms \"Necessário aceitar os termos.\"", errors);
 
-        string sent = Run("type InputName Dance off", "type InputIdea Everyone dances", "click Toggle Card", "click Button Send");
+        string changedMind = Run("type InputName Dance off", "type InputIdea Everyone dances", "click Toggle Card", "click Toggle Card", "click Button Send");
+        Assert.Contains("Text Error Terms \"Necessário aceitar os termos.\"", changedMind);
+        Assert.Contains("Label \"Concordo com os termos e condições:\\n", changedMind);
+        Assert.DoesNotContain("OpenURL", Output);
+
+        string sent = Run("click Toggle Card", "click Button Send");
         Assert.Contains("OpenURL mailto:suggestion@mail.example?subject=", Output);
         Assert.Contains("Everyone%20dances", Output);
         Assert.Contains("InputName input=\"\"", sent);

@@ -156,7 +156,18 @@ namespace UnityEngine
             while (!done && !owner.destroyed)
             {
                 IEnumerator top = stack.Peek();
-                if (!top.MoveNext())
+                bool moved;
+                try
+                {
+                    moved = top.MoveNext();
+                }
+                catch (Exception e)
+                {
+                    // As in Unity, an exception in a coroutine is logged and that coroutine ends.
+                    Console.WriteLine(e);
+                    break;
+                }
+                if (!moved)
                 {
                     stack.Pop();
                     done = stack.Count == 0;
