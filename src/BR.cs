@@ -98,7 +98,7 @@ public class BR : Language
 
         //About Panel
         PANEL_ABOUT_TITLE = "Sobre";
-        PANEL_ABOUT_TEXT_1 = "Sueca Drink Game é um jogo de cartas que pode ser jogado com bebidas alcoólicas, ou não." +
+        PANEL_ABOUT_TEXT_1 = "Sueca Drink Game é um jogo de cartas que pode ser jogado com bebidas alcoólicas, ou não. " +
                                 "Tem como objetivo principal divertir a galera, proporcionando momentos únicos e imensa diversão com os amigos. Mas lembre-se do nosso lema:";
         // The escaped quotes make the motto appear inside quotation marks.
         PANEL_ABOUT_TEXT_2 = "\"Aconteceu durante a Sueca, fica na Sueca.\"";

@@ -120,6 +120,11 @@ public class CanvasManager : MonoBehaviour
             if (HeaderManager.Instance.isOpen) {
                 HeaderManager.Instance.ToggleMenu();
             }
+            // While only the intro shows, there is no panel to go back from.
+            else if (currentPanel == null)
+            {
+                return;
+            }
             else if (currentPanel.name.Equals("PanelGame") && currentPanel.GetComponent<PanelGame>().surrenderIsOpen)
             {
                 currentPanel.GetComponent<PanelGame>().CloseSurrender();

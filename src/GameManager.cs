@@ -24,7 +24,10 @@ public class GameManager : MonoBehaviour
         if (Instance == null)
             Instance = this;
         else
+        {
             Destroy(this);
+            return;
+        }
 
         FirebaseAuth auth = FirebaseAuth.DefaultInstance;
         // This continuation runs on a thread-pool thread, not Unity's main thread; only logging
@@ -109,6 +112,8 @@ public class GameManager : MonoBehaviour
 
     public void OnDestroy()
     {
+        FirebaseMessaging.MessageReceived -= OnMessageReceived;
+        FirebaseMessaging.TokenReceived -= OnTokenReceived;
     }
 
     public void StartBasicGame()

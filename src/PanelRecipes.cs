@@ -48,6 +48,13 @@ public class PanelRecipes : MonoBehaviour
 
         yield return call;
 
+        // Offline or refused: the error replaces the loading text.
+        if (call.error != null)
+        {
+            textRecipes.GetComponent<TextMeshProUGUI>().text = call.error;
+            yield break;
+        }
+
         JSONNode response = JSON.Parse(call.text);
 
         JSONNode data = JSON.Parse(response["items"].ToString());
@@ -70,6 +77,12 @@ public class PanelRecipes : MonoBehaviour
     void LoadThumbs()
     {
         thumbsLoaded = 0;
+
+        // An empty playlist starts no download, so the empty list is built here.
+        if (recipes.Count == 0)
+        {
+            BuildList();
+        }
 
         for (int i = 0; i < recipes.Count; i++)
         {

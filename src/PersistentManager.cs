@@ -44,6 +44,8 @@ public class PersistentManager : MonoBehaviour
             // UnityAdsManager.instance must already be set when this Start runs.
             UnityAdsManager.instance.adsEnable = true;
 
+            // LoadData runs again from the terms panel; the basic cards are owned once.
+            CardManager.playerCards.Clear();
             for (int i = 0; i < CardManager.basicCards.Count; i++)
             {
                     CardManager.playerCards.Add(CardManager.basicCards[i]);

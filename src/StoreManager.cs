@@ -45,8 +45,6 @@ public class StoreManager : MonoBehaviour
         combo9 = GameObject.Find("Combo 9").gameObject;
         combo10 = GameObject.Find("Combo 10").gameObject;
 
-        UnityAdsManager.instance.adsEnable = false;
-
         CanvasManager.Instance.CloseFrontPanel();
         PersistentManager.instance.SaveData();
         // UpdateStore uses the objects found above, so it has to run after them.

@@ -16,6 +16,11 @@ public class JobTests : SceneTest
         Assert.Contains("Button BR [on]", screen);
         Assert.Equal(Enumerable.Range(0, 13), SavedData.playerCardsIDs);
         Assert.True(SavedData.adsEnabled);
+
+        // With no file yet, loading again (as the terms panel does) owns the basic cards once.
+        System.IO.File.Delete(DataFile);
+        PersistentManager.instance.LoadData();
+        Assert.Equal(13, CardManager.playerCards.Count);
     }
 
     [Fact]
@@ -167,8 +172,12 @@ public class JobTests : SceneTest
         Run("click Button Rules");
         Assert.Equal(3, Ads());
 
-        Run("click Button Menu", "click Menu Store", "click Button Menu", "click Menu Start", "click Button Start");
-        Assert.Equal(3, Ads());
+        Run("click Button Menu", "click Menu Store", "click Button Remove Ads", "click Button Menu", "click Menu Start", "click Button Start");
+        Assert.Equal(4, Ads());
+        Soomla.Store.SoomlaStore.Paid = true;
+        Run("click Button Menu", "click Menu Store", "click Button Remove Ads", "click Button Menu", "click Menu Start", "click Button Start");
+        Assert.Equal(4, Ads());
+        Assert.False(SavedData.adsEnabled);
     }
 
     [Fact]
@@ -177,7 +186,7 @@ public class JobTests : SceneTest
         Save(new SDKGData { language = "EN", playerCardsIDs = Enumerable.Range(0, 13).ToList() });
         Start();
         string store = Run("click Button Store");
-        Assert.Contains("Text Button Remove Ads \"REMOVE ADVERTISEMENT FOR FREE!\"\n        Check\n", store.Replace("\r", ""));
+        Assert.Contains("Text Button Remove Ads \"REMOVE ADVERTISEMENT FOR FREE!\"\n      Combo 1\n", store.Replace("\r", ""));
 
         string offer = Run("click Combo 1/CardSlotStore 1");
         Assert.Contains("Card Title \"NEW YEAR\"", offer);
@@ -185,6 +194,7 @@ public class JobTests : SceneTest
         Run("click Button Card Store", "click Button Remove Ads");
         Assert.Contains("Billing: card_13 not paid", Output);
         Assert.Contains("Billing: no_ads not paid", Output);
+        Assert.True(SavedData.adsEnabled);
         Assert.DoesNotContain(CardManager.cards[13], CardManager.playerCards.Cast<Card>());
 
         string combo = Run("click Combo 7/ComboSlotStore");

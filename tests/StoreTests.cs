@@ -3,7 +3,7 @@ using Soomla.Store;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The store's rules over billing; only these tests set billing to paid.</summary>
+/// <summary>The store's rules over billing; these tests and the ads job's set billing to paid.</summary>
 public class StoreTests : SceneTest
 {
     static int[] Owned => CardManager.playerCards.Cast<Card>().Select(c => c.id).ToArray();
