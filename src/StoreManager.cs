@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using Soomla.Store;
 using Soomla.Store.Model;
@@ -24,8 +23,6 @@ public class StoreManager : MonoBehaviour
     GameObject combo8;
     GameObject combo9;
     GameObject combo10;
-
-    static Dictionary<string, int> bz;
 
     void Start()
     {
