@@ -62,7 +62,7 @@ public class CardList : MonoBehaviour
 
         // Fractional rows are rounded up below. For example, 10 cards in 4 columns gives 2.5, so 3
         // rows are made.
-        float rows = (float) cards.Count / (float) columnCount; // anzahl Zeilen
+        float rows = (float) cards.Count / columnCount; // anzahl Zeilen
         // Height uses the prefab's height, so all slots are assumed to be the same size as the
         // prefab.
         float cardListSizeY = orgRect.rect.height * Mathf.CeilToInt(rows);

@@ -118,7 +118,7 @@ public class PanelRecipes : MonoBehaviour
 
         for (int i = 0; i < recipes.Count; i++)
         {
-            GameObject recipeSlot = Instantiate(recipeSlotPrefab) as GameObject;
+            GameObject recipeSlot = Instantiate(recipeSlotPrefab);
             recipeSlot.transform.SetParent(videoScrollContent.transform, false);
 
             Recipe recipe = (recipes[i] as Recipe);
